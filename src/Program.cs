@@ -159,9 +159,9 @@ namespace create_dir_big
                         // Each parent has s1 children in a row, so child j belongs to parent j /
                         // s1. With s1 = 3, j = 4 gives parent 1 (the second folder).
                         int count = j / s1;
-                        // For s1 = 3, j = 4 this builds "<parent 1>\name2", because div gives 4 %
-                        // 3 + 1 = 2.
-                        path[i, j] = path[i - 1, count] + "\\" + typic_name + div(j, s1);
+                        // For s1 = 3, j = 4 this builds "<parent 1>/name2" (the system's separator),
+                        // because div gives 4 % 3 + 1 = 2.
+                        path[i, j] = path[i - 1, count] + Path.DirectorySeparatorChar + typic_name + div(j, s1);
                     }
                 }
             }
