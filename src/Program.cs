@@ -56,6 +56,9 @@ namespace create_dir_big
                 error = false;
                 error = !Int32.TryParse(Console.ReadLine(), out s2);
                 if (s2 <= 0) error = true;
+                // The tree's s1^s2 deepest folders must fit in an int, as the path array is sized
+                // to that.
+                if (Math.Pow((double)s1, (double)s2) > int.MaxValue) error = true;
                 if (error) Console.WriteLine("Введённое число не распознанною Попробуйте ещё раз.");
             }
             while (error);
@@ -73,7 +76,7 @@ namespace create_dir_big
                 root = parent_dir + typic_name + '1';
                 try
                 {
-                    Directory.CreateDirectory(root);
+                    if (!error) Directory.CreateDirectory(root);
                 }
                 catch (ArgumentException)
                 {
