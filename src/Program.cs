@@ -24,7 +24,7 @@ namespace create_dir_big
         /// Maps a running index to a 1-based position among s1 siblings, for example j = 5, amount
         /// = 3 gives 3.
         /// </summary>
-        static int div(int j, int amount)
+        static int sibling_number(int j, int amount)
         {
             int i = j % amount;
             return i+1;
@@ -163,8 +163,8 @@ namespace create_dir_big
                         // s1. With s1 = 3, j = 4 gives parent 1 (the second folder).
                         int count = j / s1;
                         // For s1 = 3, j = 4 this builds "<parent 1>/name2" (the system's separator),
-                        // because div gives 4 % 3 + 1 = 2.
-                        path[i, j] = path[i - 1, count] + Path.DirectorySeparatorChar + typic_name + div(j, s1);
+                        // because sibling_number gives 4 % 3 + 1 = 2.
+                        path[i, j] = path[i - 1, count] + Path.DirectorySeparatorChar + typic_name + sibling_number(j, s1);
                     }
                 }
             }
