@@ -58,7 +58,7 @@ namespace create_dir_big
                 if (s2 <= 0) error = true;
                 // The tree's s1^s2 deepest folders must fit in an int, as the path array is sized
                 // to that.
-                if (Math.Pow((double)s1, (double)s2) > int.MaxValue) error = true;
+                if (Math.Pow(s1, s2) > int.MaxValue) error = true;
                 if (error) Console.WriteLine("Введённое число не распознанною Попробуйте ещё раз.");
             }
             while (error);
@@ -138,7 +138,7 @@ namespace create_dir_big
             file_name = "//" + file_name;
             // The last level holds s1^s2 paths, so every row is sized to that; shallower rows use
             // only their first s1^(i+1) slots.
-            int total = (int)Math.Pow((double)s1, (double)s2);
+            int total = (int)Math.Pow(s1, s2);
             string[,] path = new string[s2, total];
 
             int k;
@@ -148,7 +148,7 @@ namespace create_dir_big
                 k = i + 1;
                 // The number of folders on this level is s1 to the power of (level + 1). For s1 =
                 // 3 that is 3, then 9.
-                total = (int)Math.Pow((double)s1, (double)k);
+                total = (int)Math.Pow(s1, k);
                 Console.WriteLine(total);
                 for (int j = 0; j < total; j++)
                 {
@@ -169,7 +169,7 @@ namespace create_dir_big
                 }
             }
 
-            total = (int)Math.Pow((double)s1, (double)s2);
+            total = (int)Math.Pow(s1, s2);
             bool ok_flag = true;
             for (int i = 0; i < total; i++)
             {
