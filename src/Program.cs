@@ -26,8 +26,7 @@ namespace create_dir_big
         /// </summary>
         static int sibling_number(int j, int amount)
         {
-            int i = j % amount;
-            return i+1;
+            return j % amount + 1;
         }
 
         static void Main(string[] args)
@@ -141,42 +140,36 @@ namespace create_dir_big
             int total = (int)Math.Pow(s1, s2);
             string[,] path = new string[s2, total];
 
-            int k;
-
             for (int i = 0; i < s2; i++)                    // формирование всех возможных путей дирректорий
             {
-                k = i + 1;
                 // The number of folders on this level is s1 to the power of (level + 1). For s1 =
                 // 3 that is 3, then 9.
-                total = (int)Math.Pow(s1, k);
+                total = (int)Math.Pow(s1, i + 1);
                 Console.WriteLine(total);
                 for (int j = 0; j < total; j++)
                 {
                     if (i == 0)
                     {
-                        int count = j + 1;
-                        path[i, j] = parent_dir + typic_name + count;
+                        path[i, j] = parent_dir + typic_name + (j + 1);
                     }
                     else
                     {
                         // Each parent has s1 children in a row, so child j belongs to parent j /
                         // s1. With s1 = 3, j = 4 gives parent 1 (the second folder).
-                        int count = j / s1;
                         // For s1 = 3, j = 4 this builds "<parent 1>/name2" (the system's separator),
                         // because sibling_number gives 4 % 3 + 1 = 2.
-                        path[i, j] = path[i - 1, count] + Path.DirectorySeparatorChar + typic_name + sibling_number(j, s1);
+                        path[i, j] = path[i - 1, j / s1] + Path.DirectorySeparatorChar + typic_name + sibling_number(j, s1);
                     }
                 }
             }
 
             total = (int)Math.Pow(s1, s2);
-            bool ok_flag = true;
             for (int i = 0; i < total; i++)
             {
                 Console.WriteLine(path[s2 - 1, i]);
                 // Only deepest paths are created, because Directory.CreateDirectory also creates
                 // every missing parent folder.
-                if(ok_flag) cr_dir(path[s2 - 1, i]);
+                cr_dir(path[s2 - 1, i]);
                 if (mk_files) file(str_plus(path[s2 - 1, i], file_name));
             }
             Console.WriteLine("---------------------------\nпрограмма закончила свою работу");
